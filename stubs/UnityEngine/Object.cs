@@ -292,22 +292,23 @@ namespace UnityEngine
 			if (b.enabled && b.gameObject.live) Call(b, "OnEnable");
 		}
 
-		static IEnumerable<GameObject> Hierarchy(GameObject go)
+		static IEnumerable<GameObject> Hierarchy(GameObject go, bool activeOnly)
 		{
 			yield return go;
 			foreach (Transform child in go.transform.children.ToArray())
-				foreach (GameObject g in Hierarchy(child.gameObject)) yield return g;
+				if (!activeOnly || child.gameObject.activeSelf)
+					foreach (GameObject g in Hierarchy(child.gameObject, activeOnly)) yield return g;
 		}
 
 		internal static void Activate(GameObject go)
 		{
-			foreach (GameObject g in Hierarchy(go).ToArray())
-				if (g.activeSelf) foreach (Component c in g.components.ToArray()) Wake(c);
+			foreach (GameObject g in Hierarchy(go, true).ToArray())
+				foreach (Component c in g.components.ToArray()) Wake(c);
 		}
 
 		internal static void Deactivate(GameObject go)
 		{
-			foreach (GameObject g in Hierarchy(go).ToArray())
+			foreach (GameObject g in Hierarchy(go, true).ToArray())
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
 					if (b.awoken && b.enabled) Call(b, "OnDisable");
 		}
@@ -318,7 +319,7 @@ namespace UnityEngine
 			if (o is GameObject go)
 			{
 				if (go.live) Deactivate(go);
-				foreach (GameObject g in Hierarchy(go).ToArray())
+				foreach (GameObject g in Hierarchy(go, false).ToArray())
 				{
 					foreach (Component c in g.components) c.destroyed = true;
 					g.destroyed = true;
