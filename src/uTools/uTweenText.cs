@@ -23,9 +23,9 @@ namespace uTools
 			}
 		}
 		
-		protected override void OnUpdate(float value, bool isFinished)
+		protected override void OnUpdate(float factor, bool isFinished)
 		{
-			// The parameter shadows the value property; it is what gets rounded and shown.
+			value = from + factor * (to - from);
 			cacheText.text = (System.Math.Round(value, digits)).ToString();
 		}
 		
