@@ -21,17 +21,17 @@ public class AddUp : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Shown level is the stored fraction times 100, so 0.05 reads "LV 5".
-		LevelTex [0].text = "LV " + (PlayerPrefs.GetFloat ("addDrops") * 100).ToString ();
-		LevelTex2 [0].text = "LV " + (PlayerPrefs.GetFloat ("addDrops") * 100).ToString ();
+		LevelTex [0].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addDrops") * 100).ToString ();
+		LevelTex2 [0].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addDrops") * 100).ToString ();
 
-		LevelTex [1].text = "LV " + (PlayerPrefs.GetFloat ("addMoney") * 100).ToString ();
-		LevelTex2 [1].text = "LV " + (PlayerPrefs.GetFloat ("addMoney") * 100).ToString ();
+		LevelTex [1].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addMoney") * 100).ToString ();
+		LevelTex2 [1].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addMoney") * 100).ToString ();
 
-		LevelTex [2].text = "LV " + (PlayerPrefs.GetFloat ("addTime") * 100).ToString ();
-		LevelTex2 [2].text = "LV " + (PlayerPrefs.GetFloat ("addTime") * 100).ToString ();
+		LevelTex [2].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addTime") * 100).ToString ();
+		LevelTex2 [2].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addTime") * 100).ToString ();
 
-		LevelTex [3].text = "LV " + (PlayerPrefs.GetFloat ("addAttack") * 100).ToString ();
-		LevelTex2 [3].text = "LV " + (PlayerPrefs.GetFloat ("addAttack") * 100).ToString ();
+		LevelTex [3].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addAttack") * 100).ToString ();
+		LevelTex2 [3].text = "LV " + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addAttack") * 100).ToString ();
 
 		// Checked every frame, so a negative saved balance is clamped back to 0.
 		if (PlayerPrefs.GetInt ("MoneyAll") < 0) {

@@ -132,7 +132,7 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 			{
 				if (!(c is MonoBehaviour) || c.destroyed) continue;
-				MethodInfo m = Engine.FindMethod(c.GetType(), methodName);
+				MethodInfo m = Engine.FindMethod(c.GetType(), methodName, value == null ? 0 : 1);
 				if (m == null) continue;
 				Engine.Invoke(m, c, m.GetParameters().Length == 0 ? null : new object[] { value });
 			}
@@ -258,15 +258,15 @@ namespace UnityEngine
 		static IEnumerable<MonoBehaviour> Behaviours() { return SceneObjects().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray(); }
 		static bool Running(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.live; }
 
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-		internal static MethodInfo FindMethod(Type type, string name)
+		internal static MethodInfo FindMethod(Type type, string name, int args = 0)
 		{
-			if (methods.TryGetValue((type, name), out MethodInfo found)) return found;
+			if (methods.TryGetValue((type, name, args), out MethodInfo found)) return found;
 			MethodInfo m = null;
 			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
-			return methods[(type, name)] = m;
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(x => x.Name == name && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length != args).FirstOrDefault();
+			return methods[(type, name, args)] = m;
 		}
 
 		internal static void Call(Component c, string name)
