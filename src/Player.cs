@@ -255,8 +255,8 @@ public class Player : MonoBehaviour {
 		if(other.tag == "box"){
 			print ("bad");
 			stop = false;
-			player_Up.speedUpTime   = -1;
-			player_Up.speedDownTime = 3;
+			speedUpTime   = -1;
+			speedDownTime = 3;
 		}
 	}
 }
