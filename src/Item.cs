@@ -6,8 +6,8 @@ public class Item : MonoBehaviour {
 	#region Val
 
 	/// <summary>
-	/// Incremented on every enable; this class decrements it only on click, so an item disabled any
-	/// other way stays counted.
+	/// How many pool slots may fall: ItemCreate raises it over time, and this class decrements it
+	/// only on click, so an item disabled any other way stays counted.
 	/// </summary>
 	public static int count = 0;
 
@@ -60,7 +60,6 @@ public class Item : MonoBehaviour {
 	private void OnEnable(){
 		RandomType();
 		SetType (itemType);
-		count++;
 	}
 
 	/// <summary>
