@@ -8,7 +8,6 @@ namespace UnityEngine
 		public float fieldOfView = 60f;
 		public bool orthographic;
 		public float orthographicSize = 5f;
-		public float nearClipPlane = 0.3f;
 		public Rect rect = new Rect(0, 0, 1, 1);
 
 		public static Camera main {

@@ -8,10 +8,7 @@ namespace UnityEngine
 		public bool isTrigger;
 	}
 
-	public class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-	}
+	public class SphereCollider : Collider { }
 
 	[System.Flags]
 	public enum RigidbodyConstraints

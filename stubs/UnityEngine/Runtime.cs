@@ -48,8 +48,7 @@ namespace UnityEngine
 	{
 		public TouchPhase phase;
 		public Vector2 position;
-		public int fingerId;
-		public Touch(TouchPhase phase, Vector2 position) { this.phase = phase; this.position = position; fingerId = 0; }
+		public Touch(TouchPhase phase, Vector2 position) { this.phase = phase; this.position = position; }
 	}
 
 	public static class Input

@@ -32,7 +32,6 @@ namespace UnityEngine
 			set => SetParent(value, true);
 		}
 
-		public Transform root => parentTransform is null ? this : parentTransform.root;
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
@@ -63,8 +62,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward => rotation * Vector3.forward;
-		public Vector3 up => rotation * Vector3.up;
-		public Vector3 right => rotation * Vector3.right;
 
 		public void Translate(Vector3 translation) => position += TransformDirection(translation);
 
