@@ -90,6 +90,13 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
 				if (GetComponent(r.type) == null) AddComponent(r.type);
+			Component c = Attach(type);
+			if (live && !(c is Transform)) Engine.Wake(c);
+			return c;
+		}
+
+		internal Component Attach(Type type)
+		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.gameObject = this;
 			if (c is Transform t)
@@ -106,7 +113,6 @@ namespace UnityEngine
 				return t;
 			}
 			components.Add(c);
-			if (live) Engine.Wake(c);
 			return c;
 		}
 
@@ -374,7 +380,7 @@ namespace UnityEngine
 			map[original] = copy;
 			foreach (Component c in original.components)
 			{
-				Component n = c.GetType() == typeof(Transform) ? copy.transform : Attach(copy, c.GetType());
+				Component n = c.GetType() == typeof(Transform) ? copy.transform : copy.Attach(c.GetType());
 				map[c] = n;
 				foreach (FieldInfo f in Fields(c.GetType()))
 					if (f.Name != "parentTransform" && f.Name != "children") f.SetValue(n, f.GetValue(c));
@@ -403,15 +409,6 @@ namespace UnityEngine
 				return copy;
 			}
 			return value;
-		}
-
-		static Component Attach(GameObject go, Type type)
-		{
-			Component c = (Component)Activator.CreateInstance(type, true);
-			c.gameObject = go;
-			if (c is Transform t) { go.components[0] = t; return t; }
-			go.components.Add(c);
-			return c;
 		}
 	}
 }
