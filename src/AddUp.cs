@@ -100,7 +100,7 @@ public class AddUp : MonoBehaviour {
 		}
 		if ((PlayerPrefs.GetFloat ("addDrops")) * 100 >= 1) {
 			
-			exp [0].text = "加快柱子" + ((int)((PlayerPrefs.GetFloat ("addDrops")) * 100)).ToString () + "%(+1%)下降速度";
+			exp [0].text = "加快柱子" + Mathf.RoundToInt ((PlayerPrefs.GetFloat ("addDrops")) * 100).ToString () + "%(+1%)下降速度";
 
 		}
 
