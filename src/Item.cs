@@ -237,7 +237,7 @@ public class Item : MonoBehaviour {
 			break;
 		}
 		count--;
-		// Deactivated rather than destroyed, so re-enabling rerolls the type and counts it again.
+		// Deactivated rather than destroyed, so ItemCreate drops it again later with a rerolled type.
 		gameObject.SetActive (false);
 	}
 

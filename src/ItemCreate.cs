@@ -107,7 +107,7 @@ public class ItemCreate : MonoBehaviour
 	void CreateAtArea(int index)
 	{
 		// An active slot is left where it is rather than being moved.
-		if (!itemActives[index])
+		if (!items[index].active)
 		{
 			items[index].SetActive(true);
 			itemActives[index] = true;
@@ -117,7 +117,7 @@ public class ItemCreate : MonoBehaviour
 			float worldY = transform.TransformDirection(CreateAreaSize).y * 0.01f * Random.Range(-50, 51) + transform.TransformPoint(CreateAreaCenter).y;
 			float worldZ = transform.TransformDirection(CreateAreaSize).z * 0.01f * Random.Range(-50, 51) + transform.TransformPoint(CreateAreaCenter).z;
 			items[index].transform.position = new Vector3(worldX, worldY, worldZ);
-			speeds[index] = (speedMax - speedMin) * 0.01f * Random.Range(-50, 51) + speedMin;
+			speeds[index] = (speedMax - speedMin) * 0.01f * Random.Range(0, 101) + speedMin;
 		}
 	}
 

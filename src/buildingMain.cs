@@ -142,8 +142,8 @@ public class buildingMain : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Writes swipe direction to sw1 from the dominant axis between touch start and end. 1 is left,
-	/// 2 right, 3 up, 4 down. Equal deltas leave sw1 unchanged.
+	/// Writes swipe direction to publicThing.Turn from the dominant axis between touch start and end.
+	/// 1 is left, 2 right, 3 up, 4 down. Equal deltas leave Turn unchanged.
 	/// </summary>
 	void MobileInput(){
 		if (Input.touchCount <= 0) {
@@ -159,16 +159,16 @@ public class buildingMain : MonoBehaviour {
 				if (Mathf.Abs (m_screenPos.x - pos.x) >
 				    Mathf.Abs (m_screenPos.y - pos.y)) { 
 						if (m_screenPos.x > pos.x && timer_o <= 3) {
-							sw1 = 1;
+							publicThing.Turn = 1;
 						} else if (m_screenPos.x < pos.x && timer_o <= 3) {
-							sw1 = 2;
+							publicThing.Turn = 2;
 						}
 				} else if (Mathf.Abs (m_screenPos.x - pos.x) <
 				           	Mathf.Abs (m_screenPos.y - pos.y)) {
 						if (m_screenPos.y <　pos.y) {
-							sw1 = 3;
+							publicThing.Turn = 3;
 						} else if (m_screenPos.y > pos.y && timer_o <= 3) {
-							sw1 = 4;
+							publicThing.Turn = 4;
 						}
 				}
 			}

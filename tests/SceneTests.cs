@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -95,14 +96,20 @@ public class SceneTests : SceneTest
 		Assert.False(c.enabled);
 	}
 
-	[Fact]
-	public void ItemPoolFallsMoreOverTimeAndRecycles()
+	static ItemCreate Pool(int seed)
 	{
-		Random.InitState(3);
+		Random.InitState(seed);
 		GameObject p = Pre("Item", "item");
 		p.AddComponent<Item>();
 		ItemCreate ic = Make<ItemCreate>("Items");
 		Set(ic, "item", p);
+		return ic;
+	}
+
+	[Fact]
+	public void ItemPoolFallsMoreOverTimeAndRecycles()
+	{
+		Pool(3);
 		Engine.Frame(0.1f);
 		int n = 3;
 		Assert.Equal(n, Count("item"));
@@ -117,6 +124,30 @@ public class SceneTests : SceneTest
 		GameObject[] all = GameObject.FindGameObjectsWithTag("item");
 		Assert.All(all, g => Assert.InRange(g.transform.position.y, -9f, 12.5f));
 		Assert.Contains(all, g => g.transform.position.y > -7.5f);
+	}
+
+	[Fact]
+	public void ClickedPickupFallsAgainAndSpeedsStayInRange()
+	{
+		ItemCreate ic = Pool(5);
+		Set(ic, "maxCount", 5);
+		Set(ic, "speedMin", 4f);
+		Set(ic, "speedMax", 6f);
+		var items = (List<GameObject>)Get(ic, "items");
+		var speeds = (List<float>)Get(ic, "speeds");
+		Frames(60);
+		GameObject clicked = items[4];
+		Assert.True(clicked.activeSelf);
+		clicked.SendMessage("OnMouseUpAsButton");
+		int n = 0;
+		while (!clicked.activeSelf && n++ < 50) Engine.Frame(0.1f);
+		Assert.True(clicked.activeSelf);
+		Assert.InRange(clicked.transform.position.y, 7.5f, 12.5f);
+		for (int i = 0; i < 200; i++)
+		{
+			Engine.Frame(0.1f);
+			Assert.All(speeds, v => Assert.True(v == 0 || v >= 4 && v <= 6, v.ToString()));
+		}
 	}
 
 	[Theory]
@@ -191,8 +222,16 @@ public class SceneTests : SceneTest
 		return m;
 	}
 
+	static void Swipe(float dx, float dy)
+	{
+		Input.SetTouches(new Touch(TouchPhase.Began, new Vector2(500, 500)));
+		Engine.Frame(0.01f);
+		Input.SetTouches(new Touch(TouchPhase.Ended, new Vector2(500 + dx, 500 + dy)));
+		Frames(10, 0.03f);
+	}
+
 	[Fact]
-	public void BlockStartsOnAStepTurnsByStepsAndFallsAfterThreeSeconds()
+	public void BlockStartsOnAStepTurnsBySwipesAndFallsAfterThreeSeconds()
 	{
 		buildingMain m = Block();
 		Rigidbody r = m.GetComponent<Rigidbody>();
@@ -201,11 +240,11 @@ public class SceneTests : SceneTest
 		Assert.Equal(2, publicThing.Level);
 		for (int k = 1; k <= 8; k++)
 		{
-			publicThing.Turn = k <= 4 ? 1 : 2;
-			Frames(10, 0.03f);
-			Assert.Equal(5, publicThing.Turn);
+			Swipe(k <= 4 ? -200 : 200, 30);
 			Assert.Equal((y0 + 90 * (k <= 4 ? k : 8 - k)) % 360, Yaw(m));
 		}
+		Swipe(0, 0);
+		Assert.Equal(y0, Yaw(m));
 		Assert.Equal(8, m.GetComponent<AudioSource>().plays);
 		Assert.False(r.useGravity);
 		Frames(16);
@@ -213,16 +252,18 @@ public class SceneTests : SceneTest
 	}
 
 	[Fact]
-	public void BlockDropsOnTurnThreeAndStopFreezesItOnItsStep()
+	public void BlockDropsOnSwipeUpAndStopFreezesItOnItsStep()
 	{
 		buildingMain m = Block();
 		Rigidbody r = m.GetComponent<Rigidbody>();
 		AudioSource a = m.GetComponent<AudioSource>();
 		int y0 = Yaw(m);
-		publicThing.Turn = 3;
-		Frames(2);
+		Swipe(30, 200);
 		Assert.True(r.useGravity);
-		publicThing.Turn = 1;
+		Assert.Equal(y0, Yaw(m));
+		Input.SetTouches(new Touch(TouchPhase.Began, new Vector2(500, 500)));
+		Engine.Frame(0.01f);
+		Input.SetTouches(new Touch(TouchPhase.Ended, new Vector2(300, 500)));
 		Engine.Frame(0.01f);
 		m.SendMessage("OnTriggerEnter", Hit("stop"));
 		Assert.Equal(RigidbodyConstraints.FreezeAll, r.constraints);
@@ -230,9 +271,7 @@ public class SceneTests : SceneTest
 		Assert.Equal(m.sound[0], a.clip);
 		Assert.Equal((y0 + 90) % 360, Yaw(m));
 		Engine.Frame(0.1f);
-		publicThing.Turn = 1;
-		Frames(5);
-		Assert.Equal(1, publicThing.Turn);
+		Swipe(-200, 0);
 		Assert.Equal((y0 + 90) % 360, Yaw(r));
 	}
 
