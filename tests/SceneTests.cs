@@ -261,10 +261,7 @@ public class SceneTests : SceneTest
 		Swipe(30, 200);
 		Assert.True(r.useGravity);
 		Assert.Equal(y0, Yaw(m));
-		Input.SetTouches(new Touch(TouchPhase.Began, new Vector2(500, 500)));
-		Engine.Frame(0.01f);
-		Input.SetTouches(new Touch(TouchPhase.Ended, new Vector2(300, 500)));
-		Engine.Frame(0.01f);
+		Swipe(-200, 0);
 		m.SendMessage("OnTriggerEnter", Hit("stop"));
 		Assert.Equal(RigidbodyConstraints.FreezeAll, r.constraints);
 		Assert.False(r.useGravity);
