@@ -44,6 +44,7 @@ public class Player : MonoBehaviour {
 		print ("主角開始動作");
 		stoptimes = 0;
 		start_run = GetComponent<Animator>();
+		boxcon = boxcont.gameObject.GetComponent<boxControl>();
 		moves = false;
 		run = false;
 		timeup = false;

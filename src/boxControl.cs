@@ -437,8 +437,9 @@ public class boxControl : MonoBehaviour {
 		boxdropSp = spritebox[Sp].gameObject.GetComponent<boxdrops> () as boxdrops;
 
 		// s picks a rotation of which title shows for each mode. With s 1, mode 1 shows titles[2],
-		// and with s 2 it shows titles[3]. Exactly one title is active for modes 0..3.
-		if (s == 0) {
+		// with s 2 it shows titles[3], and s 3 turns full circle as s 0. Exactly one title is active
+		// for modes 0..3.
+		if (s == 0 || s == 3) {
 			if (mode == 0) {
 				titles [0].SetActive (true);
 				titles [1].SetActive (false);

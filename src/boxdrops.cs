@@ -84,7 +84,7 @@ public class boxdrops : MonoBehaviour
 		Dropspeeds = -30;
 		dropOn = false;
 		if (spriteBOxH) {
-			qTo = Quaternion.Euler(270f,transform.position.y,0);
+			qTo = Quaternion.Euler(270f,rotation,0);
 		}
 
 	}
@@ -193,7 +193,7 @@ public class boxdrops : MonoBehaviour
 				if (posa.y <= 270 && posa.y > 180) {
 					posa.y = 270;
 				}
-				if (posa.y <= 90 && posa.y > 180) {
+				if (posa.y <= 180 && posa.y > 90) {
 					posa.y = 180;
 				}
 				if (posa.y <= 90 && posa.y > 0) {
@@ -388,7 +388,7 @@ public class boxdrops : MonoBehaviour
 					rotation = 0;
 				}
 				if (!spriteBOxH) {
-					qTo = Quaternion.Euler(transform.position.x, rotation, 0);
+					qTo = Quaternion.Euler(0, rotation, 0);
 				}
 				if (spriteBOxH) {
 					qTo = Quaternion.Euler(270f, rotation, 0);
@@ -405,7 +405,7 @@ public class boxdrops : MonoBehaviour
 					rotation = 270;
 				}
 				if (!spriteBOxH) {
-					qTo = Quaternion.Euler(transform.position.x, rotation, 0);
+					qTo = Quaternion.Euler(0, rotation, 0);
 				}
 				if (spriteBOxH) {
 					qTo = Quaternion.Euler(270f, rotation, 0);
@@ -444,7 +444,7 @@ public class boxdrops : MonoBehaviour
 									rotation = 0;
 								}
 								if (!spriteBOxH) {
-									qTo = Quaternion.Euler(transform.position.x, rotation, 0);
+									qTo = Quaternion.Euler(0, rotation, 0);
 								}
 								if (spriteBOxH) {
 									qTo = Quaternion.Euler(270f, rotation, 0);
@@ -459,7 +459,7 @@ public class boxdrops : MonoBehaviour
 									rotation = 270;
 								}
 								if (!spriteBOxH) {
-									qTo = Quaternion.Euler(transform.position.x, rotation, 0);
+									qTo = Quaternion.Euler(0, rotation, 0);
 								}
 								if (spriteBOxH) {
 									qTo = Quaternion.Euler(270f, rotation, 0);

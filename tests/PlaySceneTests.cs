@@ -46,13 +46,23 @@ public class PlaySceneTests : SceneTest
 	[InlineData("right", 270, 1, 1)]
 	public void KeysTurnAQuarterAndSound(string key, float step, int effectOff, int plays)
 	{
+		s.control.transform.position = new Vector3(20, 0, 0);
 		Frames(1);
 		PlayerPrefs.SetInt("EffectAudioOff", effectOff);
 		GameObject b = s.Next();
 		float r = b.GetComponent<boxdrops>().rotation;
 		s.Play(b, key);
 		Assert.Equal((r + step) % 360, b.GetComponent<boxdrops>().rotation);
+		Assert.Equal(0, Quaternion.Angle(Quaternion.Euler(0, r + step, 0), b.transform.rotation), 1);
 		Assert.Equal(plays, b.GetComponent<AudioSource>().plays);
+	}
+
+	[Fact]
+	public void SpecialBoxWaitsLyingFlat()
+	{
+		s.boxes.spritebox[0].transform.position = new Vector3(0, 30, 0);
+		Frames(2);
+		Assert.Equal(0, Quaternion.Angle(Quaternion.Euler(270, 0, 0), s.boxes.spritebox[0].transform.rotation), 1);
 	}
 
 	[Fact]
@@ -220,10 +230,12 @@ public class PlaySceneTests : SceneTest
 	public void RunnerContactsScoreAndArm()
 	{
 		Frames(1);
+		PlayScene.Contact(s.runner, "stage01");
+		Assert.Equal(100, PlayerPrefs.GetInt("NewScore"));
 		PlayScene.Contact(s.runner, "boxcre");
 		Assert.True(s.boxes.boxon);
 		PlayScene.Contact(s.runner, "stage01");
-		Assert.Equal(100, PlayerPrefs.GetInt("NewScore"));
+		Assert.Equal(200, PlayerPrefs.GetInt("NewScore"));
 		PlayScene.Contact(s.runner, "stage03");
 		Assert.Equal(0.02f, s.gauge.value, 4);
 		PlayScene.Contact(s.runner, "goodBox");
