@@ -24,7 +24,7 @@ public class CameraScale : MonoBehaviour {
 
 		Camera p_orthographicSize = GetComponent<Camera> ();
 		float sizeRange;
-		sizeRange = Convert.ToSingle (widths / 640f);
+		sizeRange = widths / 640f;
 
 		p_orthographicSize.fieldOfView *= sizeRange;
 	}

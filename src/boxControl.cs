@@ -375,7 +375,7 @@ public class boxControl : MonoBehaviour {
 		if(A<12)
 		{
 			boxdropA = box[A].gameObject.GetComponent<boxdrops> ();
-			stageR=stage[A].gameObject.GetComponent<stageRand>() as stageRand;
+			stageR=stage[A].gameObject.GetComponent<stageRand>();
 		}
 		// After four special boxes, spriteX blocks a new special run until A reaches 7. The A==6
 		// and A==12 checks then start the next run.
@@ -419,7 +419,7 @@ public class boxControl : MonoBehaviour {
 		if (A == 5) {
 			spriteX=false;
 			for (int i = 0; i <= 3; i++) {		
-				boxdropSp = spritebox[i].gameObject.GetComponent<boxdrops> () as boxdrops;
+				boxdropSp = spritebox[i].gameObject.GetComponent<boxdrops> ();
 				boxdropSp.drop = false;
 				boxdropSp.can = false;
 				boxdropSp.candrop = true;
@@ -428,13 +428,13 @@ public class boxControl : MonoBehaviour {
 		// The previous box wraps around, so box 0's predecessor is box 11.
 		if(A!=0)
 		{
-			boxdrop2 = box[A-1].gameObject.GetComponent<boxdrops> () as boxdrops;
+			boxdrop2 = box[A-1].gameObject.GetComponent<boxdrops> ();
 		}
 		if(A==0)
 		{
-			boxdrop2 = box[11].gameObject.GetComponent<boxdrops> () as boxdrops;
+			boxdrop2 = box[11].gameObject.GetComponent<boxdrops> ();
 		}
-		boxdropSp = spritebox[Sp].gameObject.GetComponent<boxdrops> () as boxdrops;
+		boxdropSp = spritebox[Sp].gameObject.GetComponent<boxdrops> ();
 
 		// s picks a rotation of which title shows for each mode. With s 1, mode 1 shows titles[2],
 		// with s 2 it shows titles[3], and s 3 turns full circle as s 0. Exactly one title is active
@@ -514,7 +514,7 @@ public class boxControl : MonoBehaviour {
 		if (A == 6&&!spriteB) {
 			for(int i=6;i<=11;i++)
 			{
-				boxdrop = box [i].gameObject.GetComponent<boxdrops> () as boxdrops;
+				boxdrop = box [i].gameObject.GetComponent<boxdrops> ();
 				boxdrop.drop = false;
 				boxdrop.can = false;
 				boxdrop.candrop = true;
@@ -533,7 +533,7 @@ public class boxControl : MonoBehaviour {
 			for(int i=0;i<=5;i++)
 			{
 				boxtexCh[i].GetComponent<Renderer> ().material.mainTexture = boxtex[s];
-				boxdrop = box [i].gameObject.GetComponent<boxdrops> () as boxdrops;
+				boxdrop = box [i].gameObject.GetComponent<boxdrops> ();
 				boxdrop.drop = false;
 				boxdrop.can = false;
 				boxdrop.candrop = true;
@@ -543,7 +543,7 @@ public class boxControl : MonoBehaviour {
 		}
 		if (A == 11) {
 			for (int i = 0; i <= 3; i++) {		
-				boxdropSp = spritebox[i].gameObject.GetComponent<boxdrops> () as boxdrops;
+				boxdropSp = spritebox[i].gameObject.GetComponent<boxdrops> ();
 				boxdropSp.drop = false;
 				boxdropSp.can = false;
 				boxdropSp.candrop = true;
@@ -611,7 +611,7 @@ public class boxControl : MonoBehaviour {
 					boxdropR.qTo = Quaternion.Euler (270, angles [mode1], 0);
 					boxdropR.rotation=angles[mode1];
 					PlayerPrefs.SetInt("angles",mode1);
-					boxdropR= spritebox [Sp].gameObject.GetComponent<boxdrops> () as boxdrops;
+					boxdropR= spritebox [Sp].gameObject.GetComponent<boxdrops> ();
 					boxdropR.drops=false;
 					boxon = false;
 					TimeOver [1] = true;
