@@ -93,14 +93,14 @@ public class AddUp : MonoBehaviour {
 
 		}
 
-		if ((PlayerPrefs.GetFloat ("addDrops")) * 100 < 1) {
+		if (PlayerPrefs.GetFloat ("addDrops") * 100 < 1) {
 			
-			exp [0].text = "加快柱子" + ((PlayerPrefs.GetFloat ("addDrops")) * 100).ToString () + "%(+1%)下降速度";
+			exp [0].text = "加快柱子" + (PlayerPrefs.GetFloat ("addDrops") * 100).ToString () + "%(+1%)下降速度";
 
 		}
-		if ((PlayerPrefs.GetFloat ("addDrops")) * 100 >= 1) {
+		if (PlayerPrefs.GetFloat ("addDrops") * 100 >= 1) {
 			
-			exp [0].text = "加快柱子" + Mathf.RoundToInt ((PlayerPrefs.GetFloat ("addDrops")) * 100).ToString () + "%(+1%)下降速度";
+			exp [0].text = "加快柱子" + Mathf.RoundToInt (PlayerPrefs.GetFloat ("addDrops") * 100).ToString () + "%(+1%)下降速度";
 
 		}
 

@@ -29,7 +29,7 @@ public class PlayTime : MonoBehaviour {
 		temp -= Time.deltaTime;
 		TimeSpan t=TimeSpan.FromSeconds(temp);
 		// Hours are passed but not shown, so 95 seconds reads "1:35".
-		timerText=(string.Format("{1:D1}:{2:D2}",t.Hours,t.Minutes,t.Seconds));
+		timerText=string.Format("{1:D1}:{2:D2}",t.Hours,t.Minutes,t.Seconds);
 		timerLabel.GetComponent<Text>().text=timerText;
 		if(temp<=0){
 			gameover=true;

@@ -38,7 +38,7 @@ public class goxcreate : MonoBehaviour {
 		PlayerPrefs.SetInt("faver", 0);
 		print(aa);
 		A = 2;
-		Vector3 position3 = (transform.position);
+		Vector3 position3 = transform.position;
 		position3.y += 10f;
 		
 		Instantiate (box [1], position3, box[1].transform.rotation);
@@ -101,30 +101,30 @@ public class goxcreate : MonoBehaviour {
 	void OnTriggerEnter(Collider other) { 
 
 		if (other.tag == "drop") {
-			positionl = ((transform.position));
+			positionl = transform.position;
 			// The spawner climbs 5.7 per drop. Targets are then 10 above it for box[A], and 0.5
 			// plus 1.5, so 2.0 above, for box[0].
 			positionl.y += 5.7f;
 			transform.position = positionl;
-			positionl2 = ((transform.position));
+			positionl2 = transform.position;
 			positionl2.y += 10f;
-			positionl3 = ((transform.position));
+			positionl3 = transform.position;
 			positionl3.y += 0.5f;
-			positionl4 = ((transform.position));
+			positionl4 = transform.position;
 			positionl3.y += 1.5f;
 			creates = true;
 		}
 
 		if (other.tag == "angerDrop") {
 
-			Vector3 positions = ((transform.position));
+			Vector3 positions = transform.position;
 			positions.y += 1.225f;
 			transform.position = positions;
 
-			Vector3 position3 = (transform.position);
+			Vector3 position3 = transform.position;
 			position3.y += 10f;
 
-			Vector3 position4 = (transform.position);
+			Vector3 position4 = transform.position;
 			position4.y += 0.5f;
 
 			// At A equal to 7, box[8] is placed 0.5 above, not box[7] 10 above.

@@ -26,7 +26,7 @@ namespace uTools
 		protected override void OnUpdate(float factor, bool isFinished)
 		{
 			value = from + factor * (to - from);
-			cacheText.text = (System.Math.Round(value, digits)).ToString();
+			cacheText.text = System.Math.Round(value, digits).ToString();
 		}
 		
 		public static uTweenText Begin(Text label, float from, float to, float duration, float delay)
