@@ -324,15 +324,13 @@ public class boxdrops : MonoBehaviour
 					// spawn both at the centre.
 					Vector3 scale=new Vector3(this.gameObject.transform.position.x+2.21f,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
                     Vector3 scale2=new Vector3(this.gameObject.transform.position.x-2.21f,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
-                    GameObject go = (GameObject)Instantiate(part[1], scale2, Quaternion.Euler(new Vector3(0f, 180, 0f)));
-                    GameObject gos = (GameObject)Instantiate(part[1], scale, Quaternion.Euler(new Vector3(0f, 0, 0f)));
+                    Instantiate(part[1], scale2, Quaternion.Euler(new Vector3(0f, 180, 0f)));
+                    Instantiate(part[1], scale, Quaternion.Euler(new Vector3(0f, 0, 0f)));
                 }
            
 				if (!spriteBOxH) {
-                    Vector3 scale = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
-				    Vector3 scale2 = new Vector3(this.gameObject.transform.position.x, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
-                    GameObject go = (GameObject)Instantiate(part[0], scale2, Quaternion.Euler(new Vector3(0f, 180, 0f)));
-                    GameObject gos = (GameObject)Instantiate(part[0], scale, Quaternion.Euler(new Vector3(0f, 0, 0f)));
+                    Instantiate(part[0], this.gameObject.transform.position, Quaternion.Euler(new Vector3(0f, 180, 0f)));
+                    Instantiate(part[0], this.gameObject.transform.position, Quaternion.Euler(new Vector3(0f, 0, 0f)));
                 }
 			  
 				if (spriteBOx) {

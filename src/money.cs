@@ -14,11 +14,7 @@ public class money : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		int money = PlayerPrefs.GetInt ("Money");
-		string none = string.Empty + money;
-		this.GetComponent<Text> ().text =none;
-		int draeed = PlayerPrefs.GetInt ("NewScore");
-		string draend = string.Empty + draeed;
-		texts [0].text = draend;
+		this.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Money").ToString ();
+		texts [0].text = PlayerPrefs.GetInt ("NewScore").ToString ();
 	}
 }

@@ -48,9 +48,7 @@ public class score : MonoBehaviour
 				rankok = true;
 			}
 		}
-		int score = PlayerPrefs.GetInt ("HScore");
-		string text = string.Empty + score;
-		this.GetComponent<Text> ().text = text;
+		this.GetComponent<Text> ().text = PlayerPrefs.GetInt ("HScore").ToString ();
 		print (PlayerPrefs.GetInt ("HScore"));
 		print (PlayerPrefs.GetInt ("HScore2"));
 		print (PlayerPrefs.GetInt ("HScore3"));
@@ -64,15 +62,11 @@ public class score : MonoBehaviour
 
 		if (types == 0)//int-string
 		{
-			int draeed = PlayerPrefs.GetInt ("NewScore");
-			string draend = string.Empty + draeed;
-			this.GetComponent<Text> ().text = draend;
+			this.GetComponent<Text> ().text = PlayerPrefs.GetInt ("NewScore").ToString ();
 		}
 		if (types == 1) {
 			
-            int good = PlayerPrefs.GetInt("New");
-			string water = string.Empty + good;
-			this.GetComponent<Text> ().text = water;
+            this.GetComponent<Text> ().text = PlayerPrefs.GetInt("New").ToString ();
 		}
 
 		//抄榜的程式碼
@@ -211,17 +205,13 @@ public class score : MonoBehaviour
 
 		if (types == 4) 
 		{
-			int draed = PlayerPrefs.GetInt ("HScore");
-			string draend = string.Empty + draed;
-			this.GetComponent<Text> ().text = draend;
+			this.GetComponent<Text> ().text = PlayerPrefs.GetInt ("HScore").ToString ();
 		}
 
 
 		if (types == 5)//int-string
 		{
-			int material = PlayerPrefs.GetInt ("Money");
-			string materialcont = string.Empty + material;
-			this.GetComponent<Text> ().text = materialcont;	
+			this.GetComponent<Text> ().text = PlayerPrefs.GetInt ("Money").ToString ();
 		}
 
     }
