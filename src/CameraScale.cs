@@ -22,10 +22,10 @@ public class CameraScale : MonoBehaviour {
 			widths=hi;
 		}
 
-		Camera p_orthographicSize = GetComponent<Camera> ();
+		Camera cam = GetComponent<Camera> ();
 		float sizeRange;
 		sizeRange = widths / 640f;
 
-		p_orthographicSize.fieldOfView *= sizeRange;
+		cam.fieldOfView *= sizeRange;
 	}
 }

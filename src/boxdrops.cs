@@ -304,16 +304,16 @@ public class boxdrops : MonoBehaviour
 				}
                 feverCount++;
                 Slider.value += 0.05f;
-				int draeed = PlayerPrefs.GetInt ("NewScore");
-				float timea=PlayerPrefs.GetFloat ("droptime");
-				if (draeed < 9999999) {
+				int newScore = PlayerPrefs.GetInt ("NewScore");
+				float droptime=PlayerPrefs.GetFloat ("droptime");
+				if (newScore < 9999999) {
 					// Each box gives 500 plus a time bonus of 500 - timescore*droptime; with
 					// timescore 150 and droptime 2 the bonus is 200, making 700. A long drop time
 					// makes the bonus negative.
-					PlayerPrefs.SetInt ("NewScore", (draeed + 500) + (500 - (int)(timescore * timea)));
+					PlayerPrefs.SetInt ("NewScore", (newScore + 500) + (500 - (int)(timescore * droptime)));
 				}
 				// Once the stored score reaches 9999999 it is pinned there instead of growing.
-				if (draeed >= 9999999) {
+				if (newScore >= 9999999) {
 				    PlayerPrefs.SetInt ("NewScore", 9999999);            
 				}
 				PlayerPrefs.SetInt ("rights", right + 1);
@@ -322,10 +322,10 @@ public class boxdrops : MonoBehaviour
 				if (spriteBOxH) {
 					// Horizontal boxes spawn two effects 2.21 units to each side; upright ones
 					// spawn both at the centre.
-					Vector3 scale=new Vector3(this.gameObject.transform.position.x+2.21f,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
-                    Vector3 scale2=new Vector3(this.gameObject.transform.position.x-2.21f,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
-                    Instantiate(part[1], scale2, Quaternion.Euler(new Vector3(0f, 180, 0f)));
-                    Instantiate(part[1], scale, Quaternion.Euler(new Vector3(0f, 0, 0f)));
+					Vector3 rightPos=new Vector3(this.gameObject.transform.position.x+2.21f,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+                    Vector3 leftPos=new Vector3(this.gameObject.transform.position.x-2.21f,this.gameObject.transform.position.y,this.gameObject.transform.position.z);
+                    Instantiate(part[1], leftPos, Quaternion.Euler(new Vector3(0f, 180, 0f)));
+                    Instantiate(part[1], rightPos, Quaternion.Euler(new Vector3(0f, 0, 0f)));
                 }
            
 				if (!spriteBOxH) {

@@ -34,9 +34,9 @@ public class goxcreate : MonoBehaviour {
 	void Start(){
 		// faver is read for logging and then reset to 0, so each run of this scene starts with
 		// faver 0.
-		int aa = PlayerPrefs.GetInt("faver");
+		int faver = PlayerPrefs.GetInt("faver");
 		PlayerPrefs.SetInt("faver", 0);
-		print(aa);
+		print(faver);
 		A = 2;
 		Vector3 position3 = transform.position;
 		position3.y += 10f;

@@ -73,7 +73,7 @@ public class score : MonoBehaviour
 		if(namea&&types == 3)
 		{
 		    Rankname = rank.gameObject.GetComponent<EnterHSName> ();
-			int draeed = PlayerPrefs.GetInt ("NewScore");
+			int newScore = PlayerPrefs.GetInt ("NewScore");
 			int a1 = PlayerPrefs.GetInt ("HScore");//第一名
 			int b2 = PlayerPrefs.GetInt ("HScore2");//第二名
 			int c3 = PlayerPrefs.GetInt ("HScore3");//第三名
@@ -82,17 +82,17 @@ public class score : MonoBehaviour
 			// Inserts NewScore into the five-place board, pushing lower entries down with their
 			// pictures and nicknames. Equal scores match neither < nor >, so a tie with an entry
 			// places nowhere.
-			if (draeed > e5) 
+			if (newScore > e5) 
 			{
-				if (draeed > d4) 
+				if (newScore > d4) 
 				{
 					//判斷照片給不同的五項分數
-					if (draeed > c3) 
+					if (newScore > c3) 
 					{
-						if (draeed > b2) 
+						if (newScore > b2) 
 						{
 							//判斷新的分數大於分數
-							if (draeed > a1) 
+							if (newScore > a1) 
 							{
 								//呼叫腳本
 								Rankname = rank.gameObject.GetComponent<EnterHSName> ();
@@ -124,11 +124,11 @@ public class score : MonoBehaviour
 								PlayerPrefs.SetInt ("HScore4", c3);
 								PlayerPrefs.SetInt ("HScore3", b2);
 								PlayerPrefs.SetInt ("HScore2", a1);
-								PlayerPrefs.SetInt ("HScore", draeed);
+								PlayerPrefs.SetInt ("HScore", newScore);
 
 							}
 
-							if (draeed < a1) 
+							if (newScore < a1) 
 							{
 				
 								Rankname = rank.gameObject.GetComponent<EnterHSName> ();
@@ -152,11 +152,11 @@ public class score : MonoBehaviour
 								PlayerPrefs.SetInt ("HScore5", d4);
 								PlayerPrefs.SetInt ("HScore4", c3);
 								PlayerPrefs.SetInt ("HScore3", b2);
-								PlayerPrefs.SetInt ("HScore2", draeed);
+								PlayerPrefs.SetInt ("HScore2", newScore);
 							} 
 
 						}
-						if (draeed < b2) 
+						if (newScore < b2) 
 						{
 							Rankname = rank.gameObject.GetComponent<EnterHSName> ();
 							Rankname.rank = 3;
@@ -172,12 +172,12 @@ public class score : MonoBehaviour
 
 							PlayerPrefs.SetInt ("HScore5", d4);
 							PlayerPrefs.SetInt ("HScore4", c3);
-							PlayerPrefs.SetInt ("HScore3", draeed);
+							PlayerPrefs.SetInt ("HScore3", newScore);
 
 						} 
 
 					} 
-					if (draeed < c3) 
+					if (newScore < c3) 
 					{
 						Rankname = rank.gameObject.GetComponent<EnterHSName> ();
 						Rankname.rank = 4;
@@ -186,17 +186,17 @@ public class score : MonoBehaviour
 						string na = PlayerPrefs.GetString ("Nickname4");
 						PlayerPrefs.SetString ("Nickname5",na);
 						PlayerPrefs.SetInt ("HScore5", d4);
-						PlayerPrefs.SetInt ("HScore4", draeed);
+						PlayerPrefs.SetInt ("HScore4", newScore);
 
 					} 
 
 				} 
-				if (draeed < d4) 
+				if (newScore < d4) 
 				{
 					Rankname = rank.gameObject.GetComponent<EnterHSName> ();
 					Rankname.rank = 5;
 
-					PlayerPrefs.SetInt ("HScore5", draeed);
+					PlayerPrefs.SetInt ("HScore5", newScore);
 				} 
 			}
 
