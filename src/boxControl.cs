@@ -691,7 +691,7 @@ public class boxControl : MonoBehaviour {
 				// 0..1000 for s=3 (1001 values), 1001..30000 for s=2, 30001..60000 for s=1 and
 				// 60001..100000 for s=0, so every roll sets s. Widening a band means moving the A
 				// values, since each band starts where the one before it ends.
-				int randnum = Random.Range(0,100000);
+				int randnum = Random.Range(0,AT);
 				if(randnum <=A1)
 				{
 					s=3;
@@ -770,7 +770,7 @@ public class boxControl : MonoBehaviour {
 			}
 			//render
 			if (A == 11) {
-				int randnum = Random.Range(0,100000);
+				int randnum = Random.Range(0,AT);
 				if(randnum <=A1)
 				{
 					s=3;
